@@ -1,0 +1,9 @@
+namespace Melsatra.Data
+{
+    /// <summary>
+    /// Marks a class as a save row.
+    /// </summary>
+    public interface IDataAccessObject
+    {
+    }
+}
