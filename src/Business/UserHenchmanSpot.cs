@@ -1,0 +1,6 @@
+namespace EVL.Business
+{
+    public class UserHenchmanSpot : Models.DB.UserHenchmanSpot
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace EVL.Business
+{
+    public class UserPlayerSkill : Models.DB.UserPlayerSkill
+    {
+        public PlayerSkillUpgrade CurrentPlayerSkillUpgrade { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EVL.Business
+{
+    public class UserStoreProductBundle
+    {
+    }
+}

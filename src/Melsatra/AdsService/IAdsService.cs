@@ -1,0 +1,9 @@
+namespace Melsatra.AdsService
+{
+    /// <summary>
+    /// The ads service, which only a field names.
+    /// </summary>
+    public interface IAdsService
+    {
+    }
+}
