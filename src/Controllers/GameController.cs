@@ -1,4 +1,5 @@
 using System.IO;
+using EVL.Managers;
 using EVL.Services;
 using Melsatra;
 using SQLite4Unity3d;
@@ -7,10 +8,15 @@ using UnityEngine;
 namespace EVL.Controllers
 {
     /// <summary>
-    /// What the engine starts: opens the save, starts the game state and registers the services.
+    /// What the engine starts: opens the save, starts the game state, registers the services and
+    /// starts the HUD.
     /// </summary>
     public class GameController : MonoBehaviour
     {
+        public ViewManager ViewManager;
+        public SoundManager SoundManager;
+        public EffectManager EffectManager;
+        public UpdateManager UpdateManager;
         private SQLiteConnection _connection;
         private UserService _userService;
 
@@ -20,6 +26,12 @@ namespace EVL.Controllers
             _userService = new UserService();
             _userService.Init(_connection);
             SC.Register(_userService);
+            SC.Register(ViewManager);
+            SC.Register(SoundManager);
+            SC.Register(EffectManager);
+            SC.Register(new IAPService());
+            SC.Register(new AppsFlyerService());
+            ViewManager.HUDView.Init();
         }
 
         private void OnApplicationQuit()

@@ -1,0 +1,6 @@
+namespace EVL.Views
+{
+    public class AchievementMenuPanelView : PanelView
+    {
+    }
+}

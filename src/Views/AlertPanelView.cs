@@ -1,0 +1,12 @@
+namespace EVL.Views
+{
+    public class AlertPanelView : PanelView
+    {
+        public string Message { get; private set; }
+
+        public void Init(string message)
+        {
+            Message = message;
+        }
+    }
+}
