@@ -8,7 +8,7 @@ using Microsoft.Data.Sqlite;
 
 namespace SQLite4Unity3d
 {
-    public class SQLiteConnection : IDisposable
+    public class SQLiteConnection
     {
         private readonly SqliteConnection _connection;
 
@@ -92,11 +92,6 @@ namespace SQLite4Unity3d
         public void Close()
         {
             _connection.Close();
-        }
-
-        public void Dispose()
-        {
-            _connection.Dispose();
         }
 
         private int Execute(string sql, params object[] values)
