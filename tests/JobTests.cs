@@ -52,13 +52,13 @@ namespace EVL.Tests
         public void BuffTextListsRunningBuffsEachSecondAndTheQuestNoticeShakes()
         {
             Start();
-            UserService.UserBuffList.Add(new UserBuff { BuffType = "MajorTrade", Amount = 0.5f, RemainTime = 30 });
+            UserService.UserBuffList.Add(new UserBuff { BuffType = "MajorTrade", Amount = 0.3f, RemainTime = 30 });
             UserService.UserBuffList.Add(new UserBuff { BuffType = "AutoEarnCoin", Amount = 150, RemainTime = 9 });
             UserService.UserBuffList.Add(new UserBuff { BuffType = "MajorTrade", Amount = 1, RemainTime = 0 });
             UserService.UserPlayer.QuestReturnHenchmanId = 2;
             Assert.False(Hud.QuestNotice.activeSelf || Hud.QuestIcon.enabled);
             PlayerLoop.RunFrames(11);
-            Assert.Equal("Major trade +50% (30s)\nAuto earn 1.5K coins (9s)\n", Hud.BuffText.text);
+            Assert.Equal("Major trade +30% (30s)\nAuto earn 1.5K coins (9s)\n", Hud.BuffText.text);
             Assert.True(Hud.QuestNotice.activeSelf && Hud.QuestIcon.enabled);
             Hud.UpdateBuffTextPosition(true);
             Assert.Equal(0.43f, Hud.BuffText.rectTransform.anchorMin.y);
@@ -67,7 +67,7 @@ namespace EVL.Tests
         [Fact]
         public void TopButtonsAreOffAndGreyWhileThePlayerIsBusy()
         {
-            Start();
+            string folder = Start();
             var child = new GameObject("ServerMail");
             child.transform.SetParent(Hud.TopRightContainer.transform);
             Button button = child.AddComponent<Button>();
@@ -76,6 +76,9 @@ namespace EVL.Tests
             Assert.Equal((false, Color.grey, false), (button.enabled, image.canvasRenderer.GetColor(), ViewManager.NoticeButtonPanel.activeSelf));
             UserService.UserPlayer.ActionType = "Idle";
             Assert.Equal((true, Color.white), (button.enabled, image.canvasRenderer.GetColor()));
+            UserService.UserPlayer.ActionType = "Boss";
+            Start(folder);
+            Assert.False(ViewManager.NoticeButtonPanel.activeSelf);
         }
 
         [Fact]
@@ -133,7 +136,7 @@ namespace EVL.Tests
         public void EvilLeaderShowsItsProgressThenItsResultThenHides()
         {
             var log = CaptureLog();
-            Start();
+            string folder = Start();
             var leader = UserService.UserEvilLeader;
             leader.Amount = 1000;
             leader.ActionRemainTime = 30;
@@ -152,6 +155,9 @@ namespace EVL.Tests
             leader.ActionType = "Active";
             leader.ActionType = "None";
             Assert.False(Hud.EvilLeaderActiveContainer.activeSelf || Hud.EvilLeaderCompleteContainer.activeSelf);
+            leader.ActionType = "Active";
+            Start(folder);
+            Assert.Equal(("Earn 5K!", "<color=white>Time left:</color> 30s"), (Hud.EvilLeaderCoinText.text, Hud.EvilLeaderText.text));
         }
 
         [Fact]

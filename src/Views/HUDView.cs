@@ -85,6 +85,7 @@ namespace EVL.Views
             OnUserIntelChanged();
 
             AddDisposable(PropertyWeakSubscription.Subscribe(UserService.UserPlayer, () => UserService.UserPlayer.ActionType, OnUserPlayerActionTypeChanged));
+            OnUserPlayerActionTypeChanged();
 
             AddDisposable(PropertyWeakSubscription.Subscribe(UserData, () => UserData.StartMission, OnStartMissionChanged));
             AddDisposable(PropertyWeakSubscription.Subscribe(UserData, () => UserData.FinishMission, OnFinishMissionChanged));
@@ -110,6 +111,7 @@ namespace EVL.Views
             AddDisposable(PropertyWeakSubscription.Subscribe(UserEvilLeader, () => UserEvilLeader.ActionType, OnEvilLeaderActionTypeChanged));
             AddDisposable(PropertyWeakSubscription.Subscribe(UserEvilLeader, () => UserEvilLeader.ActionRemainTime, OnEvilLeaderActionRemainTimeChanged));
             AddDisposable(PropertyWeakSubscription.Subscribe(UserEvilLeader, () => UserEvilLeader.Amount, OnEvilLeaderAmountChanged));
+            OnEvilLeaderActionTypeChanged();
 
             AddDisposable(PropertyWeakSubscription.Subscribe(UserData, () => UserData.HasAchievementReward, OnHasAchievementRewardChanged));
             OnHasAchievementRewardChanged();
@@ -149,7 +151,7 @@ namespace EVL.Views
             foreach (UserBuff userBuff in UserService.UserBuffList.Where(x => x.RemainTime > 0)) {
                 switch (userBuff.BuffType) {
                 case "MajorTrade":
-                    buffText += string.Format(UserService.GetUIText("MajorTradeText"), (userBuff.Amount * 100).ToString(), userBuff.RemainTime.ToString());
+                    buffText += string.Format(UserService.GetUIText("MajorTradeText"), (userBuff.Amount * 100).ToString("G7"), userBuff.RemainTime.ToString());
                     break;
                 case "AutoEarnCoin":
                     buffText += string.Format(UserService.GetUIText("AutoEarnCoinText"), Converters.ShortenNumberText((long)(userBuff.Amount * BossTap.CurrentPlayerSkillUpgrade.Amount)), userBuff.RemainTime.ToString());
