@@ -40,7 +40,7 @@ namespace EVL.Views
 		public void Resubscribe(bool scrollTo = false)
 		{
 			OnIsOwnedChanged(scrollTo);
-			AddDisposable(PropertyWeakSubscription.Subscribe<UserHenchman, bool>(UserHenchman, () => UserHenchman.IsNew, OnIsNewChanged));
+			AddDisposable(PropertyWeakSubscription.Subscribe(UserHenchman, () => UserHenchman.IsNew, OnIsNewChanged));
 			OnIsNewChanged();
 		}
 
@@ -79,15 +79,15 @@ namespace EVL.Views
 				// Layout positions must be current before they are read below.
 				Canvas.ForceUpdateCanvases();
 
-				RectTransform LayoutRect = GetComponentInParent<VerticalLayoutGroup>().GetComponent<RectTransform>();
+				RectTransform layoutRect = GetComponentInParent<VerticalLayoutGroup>().GetComponent<RectTransform>();
 				ScrollRect scrollRect = GetComponentInParent<ScrollRect>();
 				// Stops inertia so it does not carry the content away from the position set below.
 				scrollRect.StopMovement();
 
 				// Distance from the layout's position down to this element in scroll-rect space,
 				// less a 4-unit margin. Layout at y=0 and element at y=-300 give 296.
-				float New_Y = scrollRect.transform.InverseTransformPoint(LayoutRect.position).y - scrollRect.transform.InverseTransformPoint(transform.position).y - 4;
-				LayoutRect.anchoredPosition = new Vector2(LayoutRect.anchoredPosition.x, New_Y);
+				float newY = scrollRect.transform.InverseTransformPoint(layoutRect.position).y - scrollRect.transform.InverseTransformPoint(transform.position).y - 4;
+				layoutRect.anchoredPosition = new Vector2(layoutRect.anchoredPosition.x, newY);
 			}
 		}
 
