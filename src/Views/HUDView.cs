@@ -62,7 +62,7 @@ namespace EVL.Views
         public UserTutorial TutorialQuestButton { get; set; }
         public UserTutorial TutorialFinishDialog { get; set; }
 
-        private float HEADLINE_OFFSET_X = 200;
+        private const float HEADLINE_OFFSET_X = 200;
         private bool _currencyTextLocked;
         private bool _hasCanStartQuest;
         private RectTransform _buffTextRectTransform;
@@ -446,7 +446,7 @@ namespace EVL.Views
 
         public void OnEvilLeaderAmountChanged()
         {
-            EvilLeaderProgress.fillAmount = (float)UserEvilLeader.Amount / (float)UserEvilLeader.RequireAmount;
+            EvilLeaderProgress.fillAmount = (float)UserEvilLeader.Amount / UserEvilLeader.RequireAmount;
         }
 
         private void UpdateQuestNotice()
